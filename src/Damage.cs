@@ -75,7 +75,7 @@ public class Damage : MonoBehaviour
             {
                 numberDelay += 0.5f;
                 Instantiate(BloodParticle, hit.position, hit.rotation);
-                other.gameObject.GetComponent<SlothHealth>().EHealthUpdate(damageToGive);
+                other.gameObject.GetComponent<FrostHealth>().EHealthUpdate(damageToGive);
                 Instantiate(damageNumbers, hit.position, Quaternion.Euler(Vector3.zero));
             }
             if (other.gameObject.tag == "Lust")

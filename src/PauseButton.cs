@@ -16,7 +16,7 @@ public class PauseButton : MonoBehaviour
     public GluttonyHealth gluttony;
     public LustHealth lust;
     public PrideHealth pride;
-    public SlothHealth sloth;
+    public FrostHealth sloth;
     public WrathHealth wrath;
     public GreedHealth greed;
     public ChangeMusic newMusic;
@@ -108,7 +108,7 @@ public class PauseButton : MonoBehaviour
             gluttony.GluttonyKilled = PlayerPrefs.GetInt("GluttonyDead");
             lust.LustKilled = PlayerPrefs.GetInt("LustDead");
             pride.PrideKilled = PlayerPrefs.GetInt("PrideDead");
-            sloth.SlothKilled = PlayerPrefs.GetInt("SlothDead");
+            sloth.FrostKilled = PlayerPrefs.GetInt("SlothDead");
             wrath.WrathKilled = PlayerPrefs.GetInt("WrathDead");
             greed.GreedKilled = PlayerPrefs.GetInt("GreedDead");
             // GameObject.Find only returns active objects, so each bar or dungeon is hidden only
@@ -195,7 +195,7 @@ public class PauseButton : MonoBehaviour
             {
                 greed.EHealth = 0;
             }
-            if (sloth.SlothKilled == 1)
+            if (sloth.FrostKilled == 1)
             {
                 sloth.EHealth = 0;
             }

@@ -12,7 +12,7 @@ public class Save : MonoBehaviour
     public GluttonyHealth gluttony;
     public LustHealth lust;
     public PrideHealth pride;
-    public SlothHealth sloth;
+    public FrostHealth sloth;
     public WrathHealth wrath;
     public GreedHealth greed;
 
@@ -53,7 +53,7 @@ public class Save : MonoBehaviour
             PlayerPrefs.SetInt("GluttonyDead", gluttony.GluttonyKilled);
             PlayerPrefs.SetInt("LustDead", lust.LustKilled);
             PlayerPrefs.SetInt("PrideDead", pride.PrideKilled);
-            PlayerPrefs.SetInt("SlothDead", sloth.SlothKilled);
+            PlayerPrefs.SetInt("SlothDead", sloth.FrostKilled);
             PlayerPrefs.SetInt("WrathDead", wrath.WrathKilled);
             PlayerPrefs.SetInt("GreedDead", greed.GreedKilled);
 

@@ -12,7 +12,7 @@ public class StartLoad : MonoBehaviour
     public GluttonyHealth gluttony;
     public LustHealth lust;
     public PrideHealth pride;
-    public SlothHealth sloth;
+    public FrostHealth sloth;
     public WrathHealth wrath;
     public GreedHealth greed;
     public GameSave time;
@@ -73,7 +73,7 @@ public class StartLoad : MonoBehaviour
         gluttony.GluttonyKilled = PlayerPrefs.GetInt("GluttonyDead");
         lust.LustKilled = PlayerPrefs.GetInt("LustDead");
         pride.PrideKilled = PlayerPrefs.GetInt("PrideDead");
-        sloth.SlothKilled = PlayerPrefs.GetInt("SlothDead");
+        sloth.FrostKilled = PlayerPrefs.GetInt("SlothDead");
         wrath.WrathKilled = PlayerPrefs.GetInt("WrathDead");
         greed.GreedKilled = PlayerPrefs.GetInt("GreedDead");
         // A flag of exactly 1 marks a killed boss; any other value leaves its health untouched.
@@ -101,7 +101,7 @@ public class StartLoad : MonoBehaviour
         {
             greed.EHealth = 0;
         }
-        if (sloth.SlothKilled == 1)
+        if (sloth.FrostKilled == 1)
         {
             sloth.EHealth = 0;
         }
