@@ -24,11 +24,9 @@ public class Warp : MonoBehaviour
     IEnumerator OnCollisionEnter2D(Collision2D other)
     {
         ScreenFader sf = GameObject.FindGameObjectWithTag("Fader").GetComponent<ScreenFader>();
-        // Set for any collider, not only the player, so a non-player touch leaves changingMap
-        // true.
-        changeMap.changingMap = true;
         if (other.gameObject.tag == "Player")
         {
+            changeMap.changingMap = true;
             // The target map is enabled before the fade so it exists when the player lands, and
             // the old map is disabled only after the fade clears.
             mapActive.SetActive(true);
