@@ -46,20 +46,7 @@ public class BossTests : StandInTest
     [Fact]
     public void FrostChasesIsPushedOffAndStunnedByATouchAndFires()
     {
-        var player = PlayerAt(1);
-        var frost = new GameObject("Frost") { tag = "Sloth" };
-        var body = frost.AddComponent<Rigidbody2D>();
-        frost.AddComponent<Frost>().speed = 10;
-        StandIn.Run(2);
-        Assert.True(body.velocity.x > 0);
-        Touch(frost, "OnCollisionStay2D", player);
-        var pushed = body.velocity;
-        Assert.True(pushed.x < 0);
-        Seconds(1.9f);
-        Assert.Equal(pushed, body.velocity);
-        Seconds(0.2f);
-        Assert.True(body.velocity.x > pushed.x);
-
+        var frost = ChasesAndStopsAfterATouch<Frost>("Sloth", 2);
         var gun = frost.AddComponent<FrostProjectileController>();
         gun.projectile = StandIn.Prefab("Ice").AddComponent<FrostProjectile>();
         gun.firePoint = frost.transform;
@@ -129,18 +116,26 @@ public class BossTests : StandInTest
     [Fact]
     public void LustChasesAndStopsForASecondAfterATouch()
     {
-        var player = PlayerAt(5);
-        var lust = new GameObject("Lust") { tag = "Lust" };
-        var body = lust.AddComponent<Rigidbody2D>();
-        lust.AddComponent<Lust>().speed = 1;
-        StandIn.Run(5);
+        ChasesAndStopsAfterATouch<Lust>("Lust", 1);
+    }
+
+    // A chasing boss speeds toward the player; a touch pushes it off and stops the chase for stun seconds.
+    static GameObject ChasesAndStopsAfterATouch<T>(string tag, float stun) where T : Component
+    {
+        var player = PlayerAt(1);
+        dynamic boss = Add<T>(tag, tag);
+        boss.speed = 10;
+        var body = ((T)boss).gameObject.AddComponent<Rigidbody2D>();
+        StandIn.Run(2);
         Assert.True(body.velocity.x > 0);
-        Touch(lust, "OnCollisionStay2D", player);
+        Touch(body.gameObject, "OnCollisionStay2D", player);
         var pushed = body.velocity;
-        Seconds(0.9f);
+        Assert.True(pushed.x < 0);
+        Seconds(stun - 0.1f);
         Assert.Equal(pushed, body.velocity);
         Seconds(0.2f);
         Assert.True(body.velocity.x > pushed.x);
+        return body.gameObject;
     }
 
     [Fact]
@@ -199,7 +194,7 @@ public class BossTests : StandInTest
         (hp.WarpExitEnable, hp.WarpExitEnable2) = (Hidden("Exit"), Hidden("Exit2"));
         (hp.WarpExitDisable, hp.WarpExitDisable2) = (new GameObject("Block"), new GameObject("Block2"));
         Type barType = typeof(T).Assembly.GetType(typeof(T).Name + "UI");
-        dynamic bar = barType == null ? null : typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(barType).Invoke(new GameObject(tag + "Bar"), null);
+        dynamic bar = barType == null ? null : Add(barType, tag + "Bar");
         if (bar != null)
         {
             bar.hp = hp;

@@ -26,6 +26,11 @@ public abstract class StandInTest : IDisposable
         return new GameObject(name) { tag = tag }.AddComponent<T>();
     }
 
+    protected static dynamic Add(Type type, string name, string tag = "Untagged")
+    {
+        return typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(new GameObject(name) { tag = tag }, null);
+    }
+
     protected static GameObject Hidden(string name)
     {
         var gameObject = new GameObject(name);
