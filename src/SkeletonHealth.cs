@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Enemy health; at zero it hides the enemy, which a respawn shows again, and gives its experience to the player.
+/// Enemy health; at zero it hides the enemy, which a respawn shows again, and gives its experience
+/// to the player.
 /// </summary>
 public class SkeletonHealth : MonoBehaviour {
 
