@@ -82,10 +82,15 @@ namespace UnityEngine
 
         public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 
-        // The rotation whose z axis is forward and whose y axis leans toward upwards.
+        // The rotation whose z axis is forward and whose y axis leans toward upwards; where the two are colinear,
+        // the rotation turning +z onto forward.
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             N.Vector3 z = N.Vector3.Normalize(forward.Numerics);
+            if (N.Vector3.Cross(upwards.Numerics, z).LengthSquared() < 1e-12f)
+            {
+                return z.Z > 0 ? identity : Euler(0, 180, 0);
+            }
             N.Vector3 x = N.Vector3.Normalize(N.Vector3.Cross(upwards.Numerics, z));
             N.Vector3 y = N.Vector3.Cross(z, x);
             var axes = new N.Matrix4x4(x.X, x.Y, x.Z, 0, y.X, y.Y, y.Z, 0, z.X, z.Y, z.Z, 0, 0, 0, 0, 1);

@@ -62,6 +62,15 @@ namespace UnityEngine
                     behaviour.Call("FixedUpdate");
                 }
             }
+            // Unity's physics step: after FixedUpdate, before Update.
+            foreach (GameObject gameObject in scene.Where(g => g.activeSelf))
+            {
+                Rigidbody2D body = gameObject.GetComponent<Rigidbody2D>();
+                if (body != null)
+                {
+                    gameObject.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+                }
+            }
             foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started))
             {
                 behaviour.Call("Update");
@@ -75,14 +84,6 @@ namespace UnityEngine
             {
                 scene.Remove(gameObject);
                 destroys.Remove(gameObject);
-            }
-            foreach (GameObject gameObject in scene.Where(g => g.activeSelf))
-            {
-                Rigidbody2D body = gameObject.GetComponent<Rigidbody2D>();
-                if (body != null)
-                {
-                    gameObject.transform.position += (Vector3)(body.velocity * Time.deltaTime);
-                }
             }
             Time.time += Time.deltaTime;
             Input.EndFrame();

@@ -79,7 +79,7 @@ public class PlayerTests : StandInTest
     {
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.transform.position = new Vector3(0, 0, -10);
-        camera.AddComponent<Camera>();
+        var view = camera.AddComponent<Camera>();
         var player = Add<PlayerLookMouse>("Player").transform;
         Input.mousePosition = new Vector3(100, 300, 0);
         StandIn.Frame();
@@ -87,6 +87,11 @@ public class PlayerTests : StandInTest
         Input.mousePosition = new Vector3(400, 0, 0);
         StandIn.Frame();
         Assert.Equal(180, player.eulerAngles.z, 1);
+
+        // The mouse on the player: forward lies along upwards.
+        Input.mousePosition = new Vector3(view.pixelWidth / 2f, view.pixelHeight / 2f, 0);
+        StandIn.Frame();
+        Assert.Equal(0, player.eulerAngles.z);
     }
 
     [Fact]
@@ -239,11 +244,17 @@ public class PlayerTests : StandInTest
     [Fact]
     public void CameraFollowsThePlayer()
     {
-        var player = new GameObject("Player");
+        var player = Player().transform;
+        player.GetComponent<JoyStickMove>().moveForce = 40;
         var camera = Add<CameraMovement>("Main Camera");
-        player.transform.position = new Vector3(3, -2, 0);
-        StandIn.Frame();
-        Assert.Equal(new Vector3(3, -2, -10), camera.transform.position);
+        CrossPlatformInputManager.SetAxis("Horizontal", 1);
+        CrossPlatformInputManager.SetAxis("Vertical", 0.5f);
+        for (int i = 0; i < 5; i++)
+        {
+            StandIn.Frame();
+            Assert.Equal(player.position + new Vector3(0, 0, -10), camera.transform.position);
+        }
+        Assert.True(player.position.x > 0);
     }
 
     static PlayerProjectile[] Shots() => StandIn.Objects.Select(g => g.GetComponent<PlayerProjectile>()).Where(p => p != null).ToArray();
