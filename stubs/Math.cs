@@ -87,11 +87,12 @@ namespace UnityEngine
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             N.Vector3 z = N.Vector3.Normalize(forward.Numerics);
-            if (N.Vector3.Cross(upwards.Numerics, z).LengthSquared() < 1e-12f)
+            N.Vector3 side = N.Vector3.Cross(upwards.Numerics, z);
+            if (side.LengthSquared() < 1e-12f)
             {
                 return z.Z > 0 ? identity : Euler(0, 180, 0);
             }
-            N.Vector3 x = N.Vector3.Normalize(N.Vector3.Cross(upwards.Numerics, z));
+            N.Vector3 x = N.Vector3.Normalize(side);
             N.Vector3 y = N.Vector3.Cross(z, x);
             var axes = new N.Matrix4x4(x.X, x.Y, x.Z, 0, y.X, y.Y, y.Z, 0, z.X, z.Y, z.Z, 0, 0, 0, 0, 1);
             return new Quaternion { q = N.Quaternion.CreateFromRotationMatrix(axes) };
