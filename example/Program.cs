@@ -59,7 +59,7 @@ static class Program
         var lust = new GameObject("Lust") { tag = "Lust" };
         lust.transform.position = new Vector3(0, 8, 0);
         lust.AddComponent<Rigidbody2D>();
-        lust.AddComponent<Lust>().speed = 0.2f;
+        lust.AddComponent<Lust>().speed = 0.5f;
         var bossHealth = lust.AddComponent<LustHealth>();
         bossHealth.WarpExitEnable = Hidden("ExitToHeaven");
         bossHealth.WarpExitEnable2 = Hidden("ExitToNextHell");

@@ -25,8 +25,11 @@ public class Damage : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Counts down every frame without limit; once at or below 0 the next hit is allowed.
-        numberDelay -= Time.deltaTime;
+        // Counts down every frame until it reaches 0; once at or below 0 the next hit is allowed.
+        if (numberDelay > 0)
+        {
+            numberDelay -= Time.deltaTime;
+        }
         x = "" + damageToGive.ToString();
         damageNumberText.text = "" + x;
         // Moves the object up by speed units per second.
@@ -38,7 +41,6 @@ public class Damage : MonoBehaviour
 
 
         // Each hit adds 0.5 s of cooldown; from 0, a hit means no new hit until 0.5 s later.
-        // Adding rather than setting keeps any overshoot below 0 from shortening the wait.
         if (numberDelay <= 0)
         {
             if (other.gameObject.tag == "Skeleton")

@@ -11,7 +11,7 @@ public class Frost : MonoBehaviour {
 	private float Ydif;
 	public float speed;
 	private Rigidbody2D rb;
-	private int Wall;
+	public int Wall;
 	private float distance;
 	private bool stun;
 	private float stunTime;
@@ -47,9 +47,8 @@ public class Frost : MonoBehaviour {
 
 			PlayerDirection = new Vector2 (Xdif, Ydif);
 
-			// A layer mask of 0 matches no layer, so this raycast never hits and the force is
-			// always applied.
-			if(!Physics2D.Raycast(transform.position, PlayerDirection, 50, 0)) {
+			// Wall is the layer mask of the walls, set in the inspector.
+			if(!Physics2D.Raycast(transform.position, PlayerDirection, 50, Wall)) {
 				rb.AddForce (PlayerDirection.normalized * speed);
 			}
 		} 

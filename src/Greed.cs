@@ -9,7 +9,7 @@ public class Greed : MonoBehaviour {
 	float Ydif;
 	public float speed;
 	Rigidbody2D rb;
-	int Wall;
+	public int Wall;
 	float distance;
 	bool run;
 	Vector3 direction;
@@ -47,11 +47,11 @@ public class Greed : MonoBehaviour {
 				if (!Physics2D.Raycast (transform.position, PlayerDirection, 50, Wall)){
 					rb.AddForce ((PlayerDirection).normalized*speed);}}}
 		
-		// This stays true for the whole one-second pause, so the enemy can jump every frame until
-		// the timer runs out.
+		// Cleared after one roll, so a touch gives one chance to jump during the one-second pause.
 		if(run){
+			run = false;
 			// The integer overload excludes the upper bound, so this yields 0 to 5. A 0 leaves the
-			// enemy where it is, so each spot and staying put each have a 1-in-6 chance per frame.
+			// enemy where it is, so each spot and staying put each have a 1-in-6 chance.
 			teleportrng=Random.Range(0, 6);
 			if(teleportrng==1){
 			transform.position = teleport.transform.position;}

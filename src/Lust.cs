@@ -11,7 +11,7 @@ public class Lust : MonoBehaviour {
 	private float Ydif;
 	public float speed;
 	private Rigidbody2D rb;
-	private int Wall;
+	public int Wall;
 	private float distance;
 	private bool stun;
 	private float stunTime;
@@ -45,11 +45,10 @@ public class Lust : MonoBehaviour {
 
 			PlayerDirection = new Vector2 (Xdif, Ydif);
 
-			// A layer mask of 0 matches no layer, so this raycast never hits.
-			if(!Physics2D.Raycast(transform.position, PlayerDirection, 50, 0)) {
-				// The force is scaled by the time since the game started, so the chase grows
-				// stronger as play goes on.
-				rb.AddForce (PlayerDirection.normalized * speed * Time.time);
+			// Wall is the layer mask of the walls, set in the inspector.
+			if(!Physics2D.Raycast(transform.position, PlayerDirection, 50, Wall)) {
+				// Runs in FixedUpdate, so the same push on every physics step keeps the chase steady.
+				rb.AddForce (PlayerDirection.normalized * speed);
 			}
 		} 
 	}

@@ -12,7 +12,7 @@ public class Pride : MonoBehaviour {
 	private float Ydif;
 	public float speed;
 	private Rigidbody2D rb;
-	private int Wall;
+	public int Wall;
 	private float distance;
 	private bool stun;
 	private float stunTime;
@@ -61,8 +61,8 @@ public class Pride : MonoBehaviour {
 
 			PlayerDirection = new Vector2 (Xdif, Ydif);
 
-			// A layer mask of 0 matches no layer, so this raycast never hits.
-			if (!Physics2D.Raycast (transform.position, PlayerDirection, 50, 0)) {
+			// Wall is the layer mask of the walls, set in the inspector.
+			if (!Physics2D.Raycast (transform.position, PlayerDirection, 50, Wall)) {
 				// Runs in Update rather than FixedUpdate, so the total push depends on the frame
 				// rate.
 				rb.AddForce (PlayerDirection.normalized * speed);

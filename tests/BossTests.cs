@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Tiled2Unity;
 using UnityEngine;
 using UnityEngine.UI;
@@ -68,6 +69,9 @@ public class BossTests : StandInTest
         Assert.Equal(0, body.velocity.x);
         Seconds(0.2f);
         Assert.True(body.velocity.x > 0);
+        float push = PushOfOneFrame(body);
+        Seconds(5);
+        Assert.Equal(push, PushOfOneFrame(body), 5);
 
         health.EHealth = 500;
         Touch(gluttony, "OnCollisionEnter2D", player);
@@ -80,9 +84,9 @@ public class BossTests : StandInTest
     }
 
     [Fact]
-    public void GreedTakesHealthOnTouchAndJumpsBetweenItsSpotsDuringItsPause()
+    public void GreedTakesHealthOnTouchAndJumpsOnceBetweenItsSpotsDuringItsPause()
     {
-        var player = Player();
+        var player = Player(1000);
         var greed = new GameObject("Greed") { tag = "Greed" };
         greed.transform.position = new Vector3(5, 0, 0);
         var body = greed.AddComponent<Rigidbody2D>();
@@ -97,17 +101,18 @@ public class BossTests : StandInTest
         Assert.True(body.velocity.x < 0);
 
         var paused = body.velocity;
-        var spotsVisited = Enumerable.Range(0, 160).Select(frame =>
+        var spotsVisited = Enumerable.Range(0, 90).Select(touch =>
         {
-            if (frame % 40 == 0)
-            {
-                Touch(greed, "OnCollisionEnter2D", player.gameObject);
-            }
+            Touch(greed, "OnCollisionEnter2D", player.gameObject);
             StandIn.Frame();
-            return greed.transform.position - (Vector3)(body.velocity * StandIn.Step);
-        }).Where(p => p.y > 10).Select(p => (float)Math.Round(p.x)).Distinct().OrderBy(x => x);
+            var landed = greed.transform.position;
+            StandIn.Run(3);
+            Assert.Equal(0, Vector2.Distance(landed + (Vector3)(body.velocity * (3 * StandIn.Step)), greed.transform.position), 3);
+            return landed;
+        }).ToArray().Where(p => p.y > 10).Select(p => (float)Math.Round(p.x)).Distinct().OrderBy(x => x);
         Assert.Equal(new[] { 0f, 10, 20, 30, 40 }, spotsVisited);
-        Assert.Equal(60, player.Health);
+        Assert.Equal(100, player.Health);
+        Seconds(0.8f);
         Assert.Equal(paused, body.velocity);
         Seconds(0.3f);
         Assert.NotEqual(paused, body.velocity);
@@ -116,7 +121,18 @@ public class BossTests : StandInTest
     [Fact]
     public void LustChasesAndStopsForASecondAfterATouch()
     {
-        ChasesAndStopsAfterATouch<Lust>("Lust", 1);
+        var body = ChasesAndStopsAfterATouch<Lust>("Lust", 1).GetComponent<Rigidbody2D>();
+        float push = PushOfOneFrame(body);
+        Seconds(3);
+        Assert.Equal(push, PushOfOneFrame(body), 5);
+    }
+
+    // How much one frame of the chase changes the boss's velocity.
+    static float PushOfOneFrame(Rigidbody2D body)
+    {
+        var before = body.velocity;
+        StandIn.Frame();
+        return Vector2.Distance(before, body.velocity);
     }
 
     // A chasing boss speeds toward the player; a touch pushes it off and stops the chase for stun seconds.
@@ -348,6 +364,11 @@ public class BossTests : StandInTest
         (animator.StartTime, animator.Duration, animator.TotalAnimationTime) = (0.5f, 0.25f, 1);
         var shown = new[] { 0.4f, 0.2f, 0.2f, 0.8f }.Select(s => { Seconds(s); return renderer.enabled; });
         Assert.Equal(new[] { false, true, false, true }, shown);
+
+        var unset = new GameObject("Tile").AddComponent<TileAnimator>();
+        unset.gameObject.AddComponent<MeshRenderer>();
+        Assert.True(Task.Run(StandIn.Frame).Wait(1000));
+        Assert.False(unset.GetComponent<MeshRenderer>().enabled);
     }
 
     [Fact]

@@ -21,7 +21,7 @@ namespace Tiled2Unity
             this.timer += Time.deltaTime;
 
             // Keep our timer short
-            while (this.timer > this.TotalAnimationTime)
+            while (this.TotalAnimationTime > 0 && this.timer > this.TotalAnimationTime)
                 this.timer -= this.TotalAnimationTime;
 
             MeshRenderer mr = this.gameObject.GetComponent<MeshRenderer>();
