@@ -24,43 +24,34 @@ public class EnvyProjectileController : MonoBehaviour {
 		// Each branch resets the counter, so only one direction can fire in a given frame.
 		if(CrossPlatformInputManager.GetAxis("AHorizontal") < -0.5 && shotCounter <= 0)
 		{
-			Quaternion rotation = transform.rotation;
-			// The rotation read on the line above is overwritten; only this fixed angle is used.
-			rotation = Quaternion.Euler(0f, 0f, 270f);
-			transform.rotation = rotation;
+			transform.rotation = Quaternion.Euler(0f, 0f, 270f);
 			shotCounter = timeBetweenShots;
-			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation) as EnvyProjectile;
+			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation);
 			instance.speed = bulletSpeed;
 
 
 		}
 		if(CrossPlatformInputManager.GetAxis("AHorizontal") > 0.5 && shotCounter <= 0)
 		{
-			Quaternion rotation = transform.rotation;
-			rotation = Quaternion.Euler(0f, 0f, 90);
-			transform.rotation = rotation;
+			transform.rotation = Quaternion.Euler(0f, 0f, 90);
 			shotCounter = timeBetweenShots;
-			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation) as EnvyProjectile;
+			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation);
 			instance.speed = bulletSpeed;
 
 		}
 		if(CrossPlatformInputManager.GetAxis("AVertical") < -0.5 && shotCounter <= 0)
 		{
-			Quaternion rotation = transform.rotation;
-			rotation = Quaternion.Euler(0f, 0f, 0f);
-			transform.rotation = rotation;
+			transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 			shotCounter = timeBetweenShots;
-			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation) as EnvyProjectile;
+			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation);
 			instance.speed = bulletSpeed;
 
 		}
 		if(CrossPlatformInputManager.GetAxis("AVertical") > 0.5 && shotCounter <= 0)
 		{
-			Quaternion rotation = transform.rotation;
-			rotation = Quaternion.Euler(0f, 0f, 180f);
-			transform.rotation = rotation;
+			transform.rotation = Quaternion.Euler(0f, 0f, 180f);
 			shotCounter = timeBetweenShots;
-			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation) as EnvyProjectile;
+			EnvyProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation);
 			instance.speed = bulletSpeed;
 
 		}

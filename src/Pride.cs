@@ -71,28 +71,28 @@ public class Pride : MonoBehaviour {
 				// Reset before spawning, so each volley fires once per cooldown.
 				shotCounter = timeBetweenShots;
 				// Each projectile takes its direction from the rotation of its own fire point.
-				PrideProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation) as PrideProjectile;
+				PrideProjectile instance = Instantiate (projectile, firePoint.position, firePoint.rotation);
 				instance.speed = bulletSpeed;
 
-				PrideProjectile instance1 = Instantiate (projectile, firePoint1.position, firePoint1.rotation) as PrideProjectile;
+				PrideProjectile instance1 = Instantiate (projectile, firePoint1.position, firePoint1.rotation);
 				instance1.speed = bulletSpeed;
 
-				PrideProjectile instance2 = Instantiate (projectile, firePoint2.position, firePoint2.rotation) as PrideProjectile;
+				PrideProjectile instance2 = Instantiate (projectile, firePoint2.position, firePoint2.rotation);
 				instance2.speed = bulletSpeed;
 
-				PrideProjectile instance3 = Instantiate (projectile, firePoint3.position, firePoint3.rotation) as PrideProjectile;
+				PrideProjectile instance3 = Instantiate (projectile, firePoint3.position, firePoint3.rotation);
 				instance3.speed = bulletSpeed;
 
-				PrideProjectile instance4 = Instantiate (projectile, firePoint4.position, firePoint4.rotation) as PrideProjectile;
+				PrideProjectile instance4 = Instantiate (projectile, firePoint4.position, firePoint4.rotation);
 				instance4.speed = bulletSpeed;
 
-				PrideProjectile instance5 = Instantiate (projectile, firePoint5.position, firePoint5.rotation) as PrideProjectile;
+				PrideProjectile instance5 = Instantiate (projectile, firePoint5.position, firePoint5.rotation);
 				instance5.speed = bulletSpeed;
 
-				PrideProjectile instance6 = Instantiate (projectile, firePoint6.position, firePoint6.rotation) as PrideProjectile;
+				PrideProjectile instance6 = Instantiate (projectile, firePoint6.position, firePoint6.rotation);
 				instance6.speed = bulletSpeed;
 
-				PrideProjectile instance7 = Instantiate (projectile, firePoint7.position, firePoint7.rotation) as PrideProjectile;
+				PrideProjectile instance7 = Instantiate (projectile, firePoint7.position, firePoint7.rotation);
 				instance7.speed = bulletSpeed;
 			}
 		} 

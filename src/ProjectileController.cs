@@ -34,43 +34,35 @@ public class ProjectileController : MonoBehaviour {
             if (CrossPlatformInputManager.GetAxis("AHorizontal") < -0.5 && shotCounter <= 0)
             {
                 isFiring = true;
-                Quaternion rotTemp = transform.rotation;
-                rotTemp = Quaternion.Euler(0f, 0f, 90);
                 // Set before Instantiate so a fire point parented here spawns the projectile
                 // facing the new way: 0 is up, 90 left, 180 down, 270 right.
-                transform.rotation = rotTemp;
+                transform.rotation = Quaternion.Euler(0f, 0f, 90);
                 shotCounter = timeBetweenShots;
-                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation) as PlayerProjectile;
+                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation);
                 newBullet.speed = bulletSpeed;
             }
             if (CrossPlatformInputManager.GetAxis("AHorizontal") > 0.5 && shotCounter <= 0)
             {
                 isFiring = true;
-                Quaternion rotTemp = transform.rotation;
-                rotTemp = Quaternion.Euler(0f, 0f, 270);
-                transform.rotation = rotTemp;
+                transform.rotation = Quaternion.Euler(0f, 0f, 270);
                 shotCounter = timeBetweenShots;
-                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation) as PlayerProjectile;
+                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation);
                 newBullet.speed = bulletSpeed;
             }
             if (CrossPlatformInputManager.GetAxis("AVertical") < -0.5 && shotCounter <= 0)
             {
                 isFiring = true;
-                Quaternion rotTemp = transform.rotation;
-                rotTemp = Quaternion.Euler(0f, 0f, 180);
-                transform.rotation = rotTemp;
+                transform.rotation = Quaternion.Euler(0f, 0f, 180);
                 shotCounter = timeBetweenShots;
-                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation) as PlayerProjectile;
+                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation);
                 newBullet.speed = bulletSpeed;
             }
             if (CrossPlatformInputManager.GetAxis("AVertical") > 0.5 && shotCounter <= 0)
             {
                 isFiring = true;
-                Quaternion rotTemp = transform.rotation;
-                rotTemp = Quaternion.Euler(0f, 0f, 0f);
-                transform.rotation = rotTemp;
+                transform.rotation = Quaternion.Euler(0f, 0f, 0f);
                 shotCounter = timeBetweenShots;
-                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation) as PlayerProjectile;
+                PlayerProjectile newBullet = Instantiate(projectile, firePoint.position, firePoint.rotation);
                 newBullet.speed = bulletSpeed;
             }
         }
