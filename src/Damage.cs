@@ -8,7 +8,6 @@ public class Damage : MonoBehaviour
 {
     public float speed;
 
-    string x;
     public Text damageNumberText;
     public GameObject BloodParticle;
     public Transform hit;
@@ -30,8 +29,7 @@ public class Damage : MonoBehaviour
         {
             numberDelay -= Time.deltaTime;
         }
-        x = "" + damageToGive.ToString();
-        damageNumberText.text = "" + x;
+        damageNumberText.text = damageToGive.ToString();
         // Moves the object up by speed units per second.
         transform.position = new Vector3(transform.position.x, transform.position.y + speed * Time.deltaTime, transform.position.z);
     }

@@ -47,8 +47,8 @@ public class PauseButton : MonoBehaviour
             PlayerPrefs.SetFloat("Health", playerHealth.MaxHealth);
             // Resets the live damage to 10 and saves the same number, so the first checkpoint
             // matches the starting damage.
-            int startDmg = damagetogive.damageToGive = 10;
-            PlayerPrefs.SetInt("Damage", startDmg);
+            damagetogive.damageToGive = 10;
+            PlayerPrefs.SetInt("Damage", damagetogive.damageToGive);
             PlayerPrefs.SetInt("Lvl", lvl.level);
             PlayerPrefs.SetInt("EXP", lvl.EXP);
             PlayerPrefs.SetInt("ReqEXP", lvl.ReqEXP);
